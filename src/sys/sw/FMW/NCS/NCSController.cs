@@ -6,6 +6,7 @@ using Torrimex.Cip.RemotingInterfaces;
 using Torrimex.InteropCommon;
 using Torrimex.LoggingUtils;
 using Torrimex.RemotingCommon;
+using TraceFilter = Torrimex.LoggingUtils.TraceFilter;
 
 namespace Torrimex.NCS
 {

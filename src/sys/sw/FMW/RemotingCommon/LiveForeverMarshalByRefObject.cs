@@ -1,0 +1,12 @@
+using System;
+
+namespace Torrimex.RemotingCommon
+{
+	public class LiveForeverMarshalByRefObject : MarshalByRefObject
+	{
+		public override object InitializeLifetimeService()
+		{
+			return null;
+		}
+	}
+}
